@@ -1,0 +1,25 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Destroys anything in it's area. Donot drop me in ocean.
+/// </summary>
+
+
+[AddComponentMenu("Mitavex/Destroyer")]
+public class IxreVio_Destroyer : MonoBehaviour 
+{
+
+
+	public IxreVio_Destroyer()
+	{
+
+	}
+
+	private void OnTriggerEnter(Collider other)
+	{
+		// Removes the parent of whatever enters, so every entering collider needs a parent.
+		Destroy(other.transform.parent.gameObject);
+	}
+
+}
