@@ -1,0 +1,130 @@
+// Stand-in for the game engine, not the engine: its static services (time, input, application,
+// screen, log, GUI and physics queries) as the scripts call them.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine {
+
+	public static class Time {
+		public static float time { get { return (float)Host.clock; } }
+		// Inside FixedUpdate this is the fixed step.
+		public static float deltaTime { get; internal set; }
+		public static float fixedDeltaTime = 0.02f;
+		public static float timeScale = 1;
+	}
+
+	public static class Input {
+
+		internal static readonly List<string> down = new List<string> ();
+		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float> ();
+
+		public static bool GetKeyDown (string name) { return down.Contains (name); }
+
+		public static float GetAxis (string axisName) {
+			float value;
+			return axes.TryGetValue (axisName, out value) ? value : 0;
+		}
+	}
+
+	public static class Application {
+
+		public static bool isPlaying = true;
+		public static bool runInBackground;
+		public static string dataPath = "Assets";
+
+		// The scene changes at the end of the frame.
+		public static void LoadLevel (string name) { Host.levelToLoad = name; }
+
+		public static float GetStreamProgressForLevel (int levelIndex) {
+			float progress;
+			return Host.streamProgress.TryGetValue (levelIndex, out progress) ? progress : 1;
+		}
+	}
+
+	public static class Screen {
+		public static int width { get { return 1024; } }
+		public static int height { get { return 768; } }
+	}
+
+	public static class Cursor {
+		public static bool visible = true;
+	}
+
+	public static class Debug {
+		public static void Log (object message) { Console.Error.WriteLine (message); }
+	}
+
+	// Nothing is drawn.
+	public static class Gizmos {
+		public static Color color;
+		public static void DrawSphere (Vector3 center, float radius) { }
+		public static void DrawWireSphere (Vector3 center, float radius) { }
+	}
+
+	public enum EventType { Repaint, KeyDown }
+
+	public class Event {
+
+		public static Event current;
+		public EventType type;
+		string key;
+
+		public static Event KeyboardEvent (string key) {
+			var e = new Event ();
+			e.type = EventType.KeyDown;
+			e.key = key;
+			return e;
+		}
+
+		public override bool Equals (object obj) {
+			Event other = obj as Event;
+			return other != null && other.type == type && other.key == key;
+		}
+
+		public override int GetHashCode () { return type.GetHashCode (); }
+	}
+
+	public static class GUI {
+
+		public delegate void WindowFunction (int id);
+
+		static float offsetX, offsetY;
+
+		public static Rect Window (int id, Rect clientRect, WindowFunction func, string text) {
+			if (!Host.windows.Contains (text)) Host.windows.Add (text);
+			offsetX = clientRect.x;
+			offsetY = clientRect.y;
+			func (id);
+			offsetX = offsetY = 0;
+			return clientRect;
+		}
+
+		// True once for a click inside it, in the frame's plain GUI pass.
+		public static bool Button (Rect position, string text) {
+			if (!Host.clicked || Event.current.type != EventType.Repaint) return false;
+			if (!position.Contains (Host.clickX - offsetX, Host.clickY - offsetY)) return false;
+			Host.clicked = false;
+			return true;
+		}
+	}
+
+	public static class Physics {
+
+		public static Collider [] OverlapSphere (Vector3 position, float radius) {
+			var found = new List<Collider> ();
+			foreach (Component c in Host.components)
+				if (c is Collider && !c.dead && c.owner.inScene && c.owner.activeInHierarchy && Overlap ((Collider)c, position, radius))
+					found.Add ((Collider)c);
+			return found.ToArray ();
+		}
+
+		internal static float Radius (Collider c) {
+			SphereCollider sphere = c as SphereCollider;
+			return sphere == null ? 0 : sphere.radius;
+		}
+
+		internal static bool Overlap (Collider c, Vector3 position, float radius) {
+			return Vector3.Distance (c.transform.position, position) < Radius (c) + radius;
+		}
+	}
+}

@@ -1,0 +1,70 @@
+using UnityEngine;
+using Xunit;
+
+// Job 7: a car on a path, driven by keys r, g and h, changed by ride triggers.
+public class RideEngineTests : Scene {
+
+	static RideTrigger Trigger (RidePath path, float meter) {
+		RideTrigger t = Make<RideTrigger> ("trigger");
+		t.tag = "ridetrigger";
+		t.motionPath = path;
+		t.nodePosition = meter;
+		Sphere (t, 0.5f);
+		return t;
+	}
+
+	static RideEngine Car (RidePath path) {
+		RideEngine car = Make<RideEngine> ("car", new Vector3 (0, 50, 0));
+		car.motionPath = path;
+		car.vehicle = Make<Transform> ("vehicle");
+		car.lower = Make<Transform> ("lower");
+		car.upper = Make<Transform> ("upper");
+		car.vehicle.parent = car.lower.parent = car.upper.parent = car.transform;
+		car.speed = 5;
+		car.startAtMeter = 10;
+		Sphere (car, 0.5f);
+		return car;
+	}
+
+	static void Near (Vector3 expected, Vector3 actual, float within = 0.01f) {
+		Assert.True (Vector3.Distance (expected, actual) < within, expected + " != " + actual);
+	}
+
+	[Fact]
+	public void KeysRunTheCarAndTriggersChangeItsSpeedAndTurn () {
+		RidePath path = Path<RidePath> ();
+		float length = path.pathInMeters;
+		RideTrigger slow = Trigger (path, 20);
+		slow.newSpeed = 1;
+		slow.newSpeedTime = 1;
+		RideTrigger turn = Trigger (path, 24);
+		turn.newRotate = true;
+		turn.newRotateDistance = 90;
+		turn.newRotateSpeed = 90;
+		RideEngine car = Car (path);
+
+		Host.Frame ("r");
+		Near (path.PointOnPath (10 / length), car.transform.position);
+		Near (path.PointOnPath (20 / length), slow.transform.position);
+		Host.Frame ("g");
+		Host.Frames (50);
+		Assert.Equal (15, car.currentMeter, 2);
+		Near (path.NormalOnNormalizedPath (15 / length), car.lower.forward);
+		Assert.Equal (5, car.speed);
+
+		// passing the slow trigger at 20 m ramps down to 1 m/s over a second
+		Host.Frames (60);
+		Assert.InRange (car.speed, 1.01f, 4.99f);
+		Host.Frames (50);
+		Assert.Equal (1, car.speed);
+
+		// the turn trigger at 24 m turns the upper part 90 degrees in a second
+		Host.Frames (150);
+		Assert.InRange (car.upper.rotation.eulerAngles.y, 89, 92);
+
+		Host.Frame ("h");
+		float stopped = car.currentMeter;
+		Host.Frames (20);
+		Assert.Equal (stopped, car.currentMeter);
+	}
+}
