@@ -68,6 +68,10 @@ namespace UnityEngine {
 			return (T)(object)GetComponent (typeof (T));
 		}
 
+		public T[] GetComponents<T> () {
+			return components.FindAll (c => !c.destroyed && c is T).ConvertAll (c => (T)(object)c).ToArray ();
+		}
+
 		// Active objects of the running scene only.
 		public static GameObject Find (string name) {
 			foreach (GameObject go in Host.objects)
