@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 7: a car on a path, driven by keys r, g and h, changed by ride triggers.
+// Jobs 7 and 8: cars on a path, driven by keys or starting by themselves, changed by ride triggers.
 public class RideEngineTests : Scene {
 
 	static RideTrigger Trigger (RidePath path, float meter) {
@@ -66,5 +66,40 @@ public class RideEngineTests : Scene {
 		float stopped = car.currentMeter;
 		Host.Frames (20);
 		Assert.Equal (stopped, car.currentMeter);
+	}
+
+	[Fact]
+	public void SelfStartingRidesRunFromStartAtMeterObeyTriggersAndWrapAround () {
+		RidePath path = Path<RidePath> ();
+		float length = path.pathInMeters;
+		RideTrigger stop = Trigger (path, 20);
+		stop.newPauseTime = 1;
+		stop.newSpeed = 20;
+		var car = Make<QUARERENRideEngine> ("car", new Vector3 (0, 50, 0));
+		car.motionPath = path;
+		car.vehicle = car.lower = car.upper = Make<Transform> ("vehicle");
+		car.speed = 20;
+		car.startAtMeter = 10;
+		Sphere (car, 0.5f);
+		var lobby = Make<QUARERENLobbyRideEngine> ("lobby");
+		lobby.motionPath = path;
+		lobby.speed = 20;
+		lobby.startAtMeter = 30;
+
+		Host.Frame ();
+		Assert.Equal (10.4f, car.currentMeter, 2);
+		Assert.Equal (30.4f, lobby.currentMeter, 2);
+		Near (path.PointOnNormalizedPath (30.4f / length), lobby.transform.position);
+
+		// the car stops a second at the trigger by 20 m
+		Host.Frames (30);
+		float stopped = car.currentMeter;
+		Assert.InRange (stopped, 19, 20);
+		Host.Frames (40);
+		Assert.Equal (stopped, car.currentMeter);
+
+		Host.Frames (130);
+		Assert.InRange (car.currentMeter, 0, 10);
+		Assert.Equal ((30 + 201 * 0.4f) % length, lobby.currentMeter, 1);
 	}
 }
