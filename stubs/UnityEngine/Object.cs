@@ -84,7 +84,7 @@ namespace UnityEngine {
 		static void CopyFields (Object from, Object to, Dictionary<Object, Object> map) {
 			for (Type t = from.GetType (); t != typeof (Object); t = t.BaseType) {
 				foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (f.IsNotSerialized || f.IsInitOnly || !(f.IsPublic || f.IsDefined (typeof (SerializeField), false))) continue;
+					if (f.IsDefined (typeof (NonSerializedAttribute), false) || f.IsInitOnly || !(f.IsPublic || f.IsDefined (typeof (SerializeField), false))) continue;
 					f.SetValue (to, Remap (f.GetValue (from), map));
 				}
 			}
