@@ -3,6 +3,5 @@ using UnityEngine;
 /// <summary>
 /// The ride path under the name the IxreVio_ and QUAREREN_ ride scripts use.
 /// </summary>
-[ExecuteInEditMode]
 public class IxreVio_RidePath : RidePath {
 }

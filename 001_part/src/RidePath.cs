@@ -2,9 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// A smooth curve (Catmull-Rom) through the child transforms of this object, in order, closing
-/// back on the first. Runs in the editor too, so triggers can place themselves on it there.
+/// back on the first. It is measured when first asked, in play or in the editor.
 /// </summary>
-[ExecuteInEditMode]
 public class RidePath : MonoBehaviour {
 
 	Vector3[] nodes; // node positions, taken again when the number of nodes changes

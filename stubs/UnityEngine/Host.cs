@@ -11,7 +11,7 @@ namespace UnityEngine {
 	public static class Host {
 
 		// Seconds of one frame before the time scale; every frame has this length.
-		public static float frameTime = 0.02f;
+		const float frameTime = 0.02f;
 		// Titles of the windows shown this frame.
 		public static readonly List<string> windows = new List<string> ();
 		public static string loadedLevel;
