@@ -33,7 +33,7 @@ public class TimeTests : Scene {
 		music.Play ();
 		Host.Frame ("o");
 		Assert.Equal (5, Time.timeScale);
-		Assert.Equal (5, music.pitch);
+		Assert.Equal (2, music.pitch);
 		Host.Frame ("p");
 		Assert.Equal (5, Time.timeScale);
 		Host.Frame ("o");

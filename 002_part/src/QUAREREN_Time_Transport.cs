@@ -32,8 +32,7 @@ public class QUAREREN_Time_Transport : MonoBehaviour {
 				FastForwardOn = !FastForwardOn;
 				if(FastForwardOn){
 						Time.timeScale = FastForwardSpeed;
-						// Music pitch uses the same factor as the time scale.
-						music.GetComponent<AudioSource>().pitch = FastForwardSpeed;
+						music.GetComponent<AudioSource>().pitch = FastForwardMusicSpeed;
 				}
 				else if(!FastForwardOn){
 						// Turning fast forward off sets speed 1, not any earlier scale.

@@ -136,8 +136,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Remove (Object obj) {
-			GameObject go = obj as GameObject;
-			if (go == null) {
+			if (!(obj is GameObject go)) {
 				Component c = (Component)obj;
 				c.destroyed = true;
 				c.owner.components.Remove (c);
