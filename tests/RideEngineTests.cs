@@ -33,6 +33,7 @@ public class RideEngineTests : Scene {
 	[Fact]
 	public void KeysRunTheCarAndTriggersChangeItsSpeedAndTurn () {
 		RidePath path = Path<RidePath> ();
+		path.transform.GetChild (0).position = new Vector3 (30, 0, 0); // nodes unevenly spaced
 		float length = path.pathInMeters;
 		RideTrigger slow = Trigger (path, 20);
 		slow.newSpeed = 1;
@@ -43,9 +44,10 @@ public class RideEngineTests : Scene {
 		turn.newRotateSpeed = 90;
 		RideEngine car = Car (path);
 
+		// the car starts, and the trigger sits, where the car's meter runs
 		Host.Frame ("r");
-		Near (path.PointOnPath (10 / length), car.transform.position);
-		Near (path.PointOnPath (20 / length), slow.transform.position);
+		Near (path.PointOnNormalizedPath (10 / length), car.transform.position);
+		Near (path.PointOnNormalizedPath (20 / length), slow.transform.position);
 		Host.Frame ("g");
 		Host.Frames (50);
 		Assert.Equal (15, car.currentMeter, 2);

@@ -8,7 +8,7 @@ public class RidePath : MonoBehaviour {
 
 	Vector3[] nodes; // node positions, taken again when the number of nodes changes
 	float[] meters; // distance along the curve at each sample
-	const int samples = 20; // samples per node-to-node span
+	const int samples = 500; // samples per node-to-node span
 
 	// the curve's length in meters
 	public float pathInMeters {
@@ -19,17 +19,22 @@ public class RidePath : MonoBehaviour {
 		get { return pathInMeters; }
 	}
 
-	// the point at curve parameter t; each node-to-node span is an equal share of 0..1
-	public Vector3 PointOnPath (float t) {
+	// the point at fraction u of the length, so equal steps of u are equal distances
+	public Vector3 PointOnPath (float u) {
 		Build ();
+		return Curve (Parameter (u));
+	}
+
+	// the same point as PointOnPath
+	public Vector3 PointOnNormalizedPath (float u) {
+		return PointOnPath (u);
+	}
+
+	// the point at curve parameter t; each node-to-node span is an equal share of 0..1
+	Vector3 Curve (float t) {
 		int i; float s; Vector3 p0, p1, p2, p3;
 		Span (t, out i, out s, out p0, out p1, out p2, out p3);
 		return 0.5f * (2 * p1 + (p2 - p0) * s + (2 * p0 - 5 * p1 + 4 * p2 - p3) * s * s + (3 * p1 - p0 - 3 * p2 + p3) * s * s * s);
-	}
-
-	// the point at fraction u of the length, so equal steps of u are equal distances
-	public Vector3 PointOnNormalizedPath (float u) {
-		return PointOnPath (Parameter (u));
 	}
 
 	// the unit direction of travel at fraction u of the length
@@ -47,7 +52,7 @@ public class RidePath : MonoBehaviour {
 		meters = new float[nodes.Length * samples + 1];
 		for (int i = 1; i < meters.Length; i++) {
 			float step = 1f / (meters.Length - 1);
-			meters[i] = meters[i - 1] + Vector3.Distance (PointOnPath ((i - 1) * step), PointOnPath (i * step));
+			meters[i] = meters[i - 1] + Vector3.Distance (Curve ((i - 1) * step), Curve (i * step));
 		}
 	}
 
