@@ -35,6 +35,16 @@ static class Program {
 			string level = Host.loadedLevel;
 			if (line.StartsWith ("walk ")) Walk (line.Substring (5));
 			else if (line.StartsWith ("run ")) Host.Frames (int.Parse (line.Substring (4)));
+			else if (line.StartsWith ("click ")) {
+				string [] at = line.Split (' ');
+				Host.Click (float.Parse (at [1]), float.Parse (at [2]));
+				// a window closed by the click is no longer drawn in the frame after
+				Host.Frames (2);
+			} else if (line.StartsWith ("stream ")) {
+				string [] at = line.Split (' ');
+				Host.SetStreamProgress (int.Parse (at [1]), float.Parse (at [2]));
+				Host.Frame ();
+			}
 			else Host.Frame (line.Where (c => c != ' ').Select (c => c.ToString ()).ToArray ());
 			// a scene loaded at the end of the frame is seen once its first frame has run
 			if (Host.loadedLevel != level) Host.Frame ();
