@@ -76,6 +76,8 @@ public class DispatchTests : Scene {
 		var pool = Make<adultSwim> ("pool", new Vector3 (0, 0, 20));
 		pool.startPosition = Make<Transform> ("start", new Vector3 (7, 0, 7));
 		Sphere (pool, 1);
+		var loose = Make<SphereCollider> ("loose", new Vector3 (50, 0, 0));
+		var stray = Make<SphereCollider> ("stray", new Vector3 (50, 0, 0));
 		Host.Frame ();
 
 		ball.transform.position = Vector3.zero;
@@ -84,6 +86,13 @@ public class DispatchTests : Scene {
 		Host.Frame ();
 		Assert.True (box == null);
 		Assert.True (train == null);
+
+		// Something with no parent is removed itself.
+		loose.transform.position = Vector3.zero;
+		stray.transform.position = new Vector3 (0, 0, 10);
+		Host.Frame ();
+		Assert.True (loose == null);
+		Assert.True (stray == null);
 		Assert.Equal (7, swimmer.transform.position.x);
 	}
 }

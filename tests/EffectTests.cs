@@ -34,6 +34,16 @@ public class EffectTests : Scene {
 			Host.Frame ();
 			Assert.False (effect.FxObject.activeSelf);
 		}
+		// With ignoreFirstHit the first pass is skipped whole and the second switches the effect.
+		smoke.ignoreFirstHit = true;
+		foreach (bool on in new[] { false, true }) {
+			car.transform.position = smoke.transform.position;
+			Host.Frame ();
+			Assert.Equal (on, smoke.FxObject.activeSelf);
+			car.transform.position = Vector3.zero;
+			Host.Frame ();
+			Assert.False (smoke.FxObject.activeSelf);
+		}
 		car.transform.position = bell.transform.position;
 		Host.Frame ();
 		Assert.True (bell.FxObject.GetComponent<AudioSource> ().isPlaying);

@@ -60,6 +60,11 @@ public class LeadFollowerTests : Scene {
 		Assert.Equal (90, lead.rotateCurrent);
 		Assert.Equal (90, follower.rotateCurrent);
 		Assert.InRange (lead.upper.rotation.eulerAngles.y, 89, 98);
+
+		// A restart puts the arms back at the start angle rather than turning them by it.
+		Host.Frame ("r");
+		Assert.True (Vector3.Distance (Vector3.forward, lead.upper.forward) < 0.01f);
+		Assert.True (Vector3.Distance (Vector3.forward, follower.upper.forward) < 0.01f);
 	}
 
 	[Fact]

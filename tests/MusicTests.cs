@@ -38,6 +38,16 @@ public class MusicTests : Scene {
 		Assert.False (zones[1].isPlaying);
 		Assert.Equal (0, zones[1].volume);
 		Assert.False (zones[2].isPlaying);
+
+		// Back within a second: the new fades stop the earlier ones.
+		foreach (int zone in new[] { 2, 1 }) {
+			music.MusicZone = zone;
+			music.MusicChange = true;
+			Host.Frames (10);
+		}
+		Host.Frames (50);
+		Assert.True (zones[0].isPlaying);
+		Assert.False (zones[1].isPlaying);
 	}
 
 	[Fact]

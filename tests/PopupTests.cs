@@ -70,5 +70,8 @@ public class PopupTests : Scene {
 		Host.SetStreamProgress (1, 1);
 		Host.Frame ();
 		Assert.Equal (new[] { "The ride is ready now!" }, Host.windows);
+		Host.SetStreamProgress (3, 1);
+		Host.Frame ();
+		Assert.Equal (new[] { "The ride is ready now!", "The Image Works is ready now!" }, Host.windows);
 	}
 }

@@ -18,8 +18,8 @@ public class IxreVio_Destroyer : MonoBehaviour
 
 	private void OnTriggerEnter(Collider other)
 	{
-		// Removes the parent of whatever enters, so every entering collider needs a parent.
-		Destroy(other.transform.parent.gameObject);
+		// Removes the parent of whatever enters, or the object itself when it has none.
+		Destroy(other.transform.parent != null ? other.transform.parent.gameObject : other.gameObject);
 	}
 
 }

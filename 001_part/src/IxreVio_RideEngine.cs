@@ -90,9 +90,7 @@ public class IxreVio_RideEngine : MonoBehaviour {
 			norm = motionPath.NormalOnNormalizedPath(uv); // gets normal along the path motionPath
 			vehicle.forward = (speed > 0) ? norm : -norm; // get direction of travel
 
-			// Rotate is relative, so each restart adds startRotate on top of upper's current
-			// angle, while rotateCurrent is reset to startRotate.
-			upper.Rotate (0f, startRotate, 0f); // set the upper rotation
+			upper.localEulerAngles = new Vector3 (upper.localEulerAngles.x, startRotate, upper.localEulerAngles.z); // set the upper rotation
 			lower.forward = (speed > 0) ? norm : -norm; // only move forward if rotate is null
 			rotateCurrent = startRotate;
 		}

@@ -88,7 +88,7 @@ public class IxreVio_RideEngine_Follower : MonoBehaviour {
 			norm = motionPath.NormalOnNormalizedPath(uv); // gets normal along the path motionPath
 			vehicle.forward = (speed > 0) ? norm : -norm; // get direction of travel
 			
-			upper.Rotate (0f, startRotate, 0f); // set the upper rotation
+			upper.localEulerAngles = new Vector3 (upper.localEulerAngles.x, startRotate, upper.localEulerAngles.z); // set the upper rotation
 			lower.forward = (speed > 0) ? norm : -norm; // only move forward if rotate is null
 			rotateCurrent = startRotate;
 		}

@@ -85,8 +85,8 @@ public class IxreVio_RideFXTrigger : MonoBehaviour
 	void OnTriggerEnter(Collider other)
 	{
 		if(turnOn) {
-			// skipping flips on each hit, so the first hit is ignored and the effect changes on
-			// every second one. Enter and exit share this flag.
+			// skipping flips on each pass, so the first pass is ignored and the effect changes on
+			// every second one. Exit flips it only when enter does not.
 			if (ignoreFirstHit) {
 				skipping = !skipping;
 				if(!skipping) 
@@ -100,7 +100,8 @@ public class IxreVio_RideFXTrigger : MonoBehaviour
 	{
 		if(turnOff) {
 			if (ignoreFirstHit) {
-				skipping = !skipping;
+				if(!turnOn)
+					skipping = !skipping;
 				if(!skipping) 
 					FxObject.SetActive(false);
 			} else {

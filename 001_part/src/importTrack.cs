@@ -10,8 +10,7 @@ public class importTrack : MonoBehaviour
 	public Transform trackFolder;
 
 	/// <summary>
-	/// Tracks which coordinate the next line holds (1 = X, 2 = Y, 3 = Z). It is a field, so if a
-	/// file's line count is not a multiple of three, the next load starts mid-point.
+	/// Tracks which coordinate the next line holds (1 = X, 2 = Y, 3 = Z). Each load starts at X.
 	/// </summary>
 	private int pointCounter = 1;
 	
@@ -46,6 +45,7 @@ public class importTrack : MonoBehaviour
         try 
         {
             string line;
+            pointCounter = 1;
 			
 
 			
@@ -59,19 +59,19 @@ public class importTrack : MonoBehaviour
                  {
                      line = theReader.ReadLine();
                      
-                     if (line != null)
+                     if (line != null && line.Trim () != "")
                      {
                      	if(pointCounter == 1) {
-                     		trackPointPosX = float.Parse(line);
+                     		trackPointPosX = float.Parse(line, System.Globalization.CultureInfo.InvariantCulture);
                      		// Each value is divided by 1000, so a line reading 2500 becomes 2.5.
                      		trackPointPosX = trackPointPosX/1000.0f;
                      		pointCounter = 2;
                      	} else if(pointCounter == 2) {
-                     		trackPointPosY = float.Parse(line);
+                     		trackPointPosY = float.Parse(line, System.Globalization.CultureInfo.InvariantCulture);
                      		trackPointPosY = trackPointPosY/1000.0f;
                      		pointCounter = 3;
                      	} else if(pointCounter == 3) {
-                     		trackPointPosZ = float.Parse(line);
+                     		trackPointPosZ = float.Parse(line, System.Globalization.CultureInfo.InvariantCulture);
                      		trackPointPosZ = trackPointPosZ/1000.0f;
                      		pointCounter = 1;
                      		
@@ -93,7 +93,7 @@ public class importTrack : MonoBehaviour
          
          // If anything broke in the try block, we log the exception with information
          // on what didn't work
-         catch (IOException e)
+         catch (System.Exception e) when (e is IOException || e is System.FormatException)
          {
              Debug.Log(e);
              return false;

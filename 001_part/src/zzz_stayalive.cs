@@ -10,9 +10,9 @@ public class zzz_stayalive : MonoBehaviour
     public static bool ftoggle = true;
 
     /// <summary>
-    /// Centered by integer math; e.g. 1024x768 gives x 412, y 234.
+    /// Centered by integer math in Awake; e.g. 1024x768 gives x 412, y 234.
     /// </summary>
-    Rect windowRect = new Rect ((Screen.width - 200) / 2, (Screen.height - 300) / 2, 200, 60);
+    Rect windowRect;
     
     bool show1 = false;
     bool show2 = false;
@@ -23,6 +23,7 @@ public class zzz_stayalive : MonoBehaviour
     
 	void Awake ()
     {
+        windowRect = new Rect ((Screen.width - 200) / 2, (Screen.height - 300) / 2, 200, 60);
         if (!spawned)
         {
             spawned = true;
@@ -50,12 +51,12 @@ public class zzz_stayalive : MonoBehaviour
         }
         if (show2 && show_once2)
         {
-            windowRect = GUI.Window(0, windowRect, DialogWindow2, "Captain EO is ready now!");
+            windowRect = GUI.Window(1, windowRect, DialogWindow2, "Captain EO is ready now!");
 
         }
         if (show3 && show_once3)
         {
-            windowRect = GUI.Window(0, windowRect, DialogWindow3, "The Image Works is ready now!");
+            windowRect = GUI.Window(2, windowRect, DialogWindow3, "The Image Works is ready now!");
 
         }
     }

@@ -4,7 +4,7 @@ using UnityEngine;
 public class Lightning : MonoBehaviour {
     public float minTime = 0.5f;
     public float thresh = 0.5f;
-    private int lastTime;
+    private float lastTime;
     private object myLight;
     // Use this for initialization
     public virtual void Start () {
@@ -13,8 +13,9 @@ public class Lightning : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-        // lastTime holds the previous frame's time cut to whole seconds, e.g. 3.7 becomes 3.
+        // lastTime holds the time of the last roll, so the light rolls once every minTime.
         if(Time.time - lastTime > minTime){
+            lastTime = Time.time;
             // The light turns on with chance 1 minus thresh; 0.5 gives even odds.
             if (Random.value > thresh){
                 GetComponent<Light>().enabled = true;
@@ -24,6 +25,5 @@ public class Lightning : MonoBehaviour {
                 GetComponent<Light>().enabled = false;
             }
         }
-        lastTime = (int)Time.time;
 	}
 }

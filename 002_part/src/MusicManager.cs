@@ -52,25 +52,25 @@ public class MusicManager : MonoBehaviour
 		if (MusicZone != oldMusicZone){
 
 		   if (MusicZone == 1) {
-				  StartCoroutine(PlayZone1());
-				  StartCoroutine(StopZone2());
-				  StartCoroutine(StopZone3());
-				  StartCoroutine(StopZone4());
+				  StartCoroutine("PlayZone1");
+				  StartCoroutine("StopZone2");
+				  StartCoroutine("StopZone3");
+				  StartCoroutine("StopZone4");
 		   }else if (MusicZone == 2) {
-				   StartCoroutine(PlayZone2());
-				   StartCoroutine(StopZone1());
-		          StartCoroutine(StopZone3());
-		          StartCoroutine(StopZone4());
+				   StartCoroutine("PlayZone2");
+				   StartCoroutine("StopZone1");
+		          StartCoroutine("StopZone3");
+		          StartCoroutine("StopZone4");
 		    }else if (MusicZone == 3) {
-		         StartCoroutine(PlayZone3());
-		         StartCoroutine(StopZone1());
-		         StartCoroutine(StopZone2());
-                 StartCoroutine(StopZone4());
+		         StartCoroutine("PlayZone3");
+		         StartCoroutine("StopZone1");
+		         StartCoroutine("StopZone2");
+                 StartCoroutine("StopZone4");
 		  }else if (MusicZone == 4) {
-                 StartCoroutine(PlayZone4());
-                 StartCoroutine(StopZone1());
-                 StartCoroutine(StopZone2());
-                 StartCoroutine(StopZone3());
+                 StartCoroutine("PlayZone4");
+                 StartCoroutine("StopZone1");
+                 StartCoroutine("StopZone2");
+                 StartCoroutine("StopZone3");
 	 	  }
 
 		// A zone outside 1 to 4 still becomes the old zone, even though no track changed.

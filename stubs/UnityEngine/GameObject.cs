@@ -42,7 +42,7 @@ namespace UnityEngine {
 		public Component AddComponent (Type componentType) {
 			foreach (RequireComponent r in componentType.GetCustomAttributes (typeof (RequireComponent), true))
 				if (GetComponent (r.type) == null) AddComponent (r.type);
-			Component c = Attach ((Component)Activator.CreateInstance (componentType));
+			Component c = Attach (Host.Construct (componentType));
 			if (c is MonoBehaviour) Host.Awake ((MonoBehaviour)c);
 			return c;
 		}
@@ -106,10 +106,14 @@ namespace UnityEngine {
 		internal bool awoken, started;
 
 		public Coroutine StartCoroutine (System.Collections.IEnumerator routine) {
-			return Host.StartCoroutine (this, routine);
+			return Host.StartCoroutine (this, routine, null);
 		}
 
-		// Stops this component's running routines of that method.
+		public Coroutine StartCoroutine (string methodName) {
+			return Host.StartCoroutine (this, (System.Collections.IEnumerator)Host.Method (GetType (), methodName).Invoke (this, null), methodName);
+		}
+
+		// Stops this component's running routines started by that name, as the engine does.
 		public void StopCoroutine (string methodName) {
 			foreach (Coroutine c in Host.routines)
 				if (c.owner == this && c.method == methodName) c.done = true;

@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine {
 
@@ -23,7 +24,7 @@ namespace UnityEngine {
 		internal static readonly Dictionary<int, float> streamProgress = new Dictionary<int, float> ();
 		internal static string levelToLoad;
 		internal static double clock;
-		internal static bool clicked;
+		internal static bool clicked, constructing;
 		internal static float clickX, clickY;
 
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action> ();
@@ -113,9 +114,11 @@ namespace UnityEngine {
 			SendAll ("LateUpdate");
 			Event.current = new Event ();
 			SendAll ("OnGUI");
+			GUI.DrawWindows ();
 			foreach (string key in keys) {
 				Event.current = Event.KeyboardEvent (key);
 				SendAll ("OnGUI");
+				GUI.DrawWindows ();
 			}
 			clicked = false;
 			foreach (Object o in doomed.ToArray ()) Remove (o);
@@ -194,13 +197,30 @@ namespace UnityEngine {
 			if (m == null) return;
 			try {
 				object result = m.Invoke (b, m.GetParameters ().Length == 1 ? new object [] { other } : null);
-				if (result is IEnumerator) StartCoroutine (b, (IEnumerator)result);
+				if (result is IEnumerator) StartCoroutine (b, (IEnumerator)result, message);
 			} catch (TargetInvocationException e) {
 				Debug.Log (e.InnerException);
 			}
 		}
 
-		static MethodInfo Method (Type type, string name) {
+		// Builds a component as the engine does: an exception in its constructor or field
+		// initializers is logged, and the fields it did not reach keep their defaults.
+		internal static Component Construct (Type type) {
+			var c = (Component)RuntimeHelpers.GetUninitializedObject (type);
+			constructing = true;
+			try {
+				type.GetConstructor (Type.EmptyTypes).Invoke (c, null);
+			} catch (TargetInvocationException e) {
+				Debug.Log (e.InnerException);
+				// The engine's own part of the script is set up all the same.
+				typeof (MonoBehaviour).GetConstructor (Type.EmptyTypes).Invoke (c, null);
+			} finally {
+				constructing = false;
+			}
+			return c;
+		}
+
+		internal static MethodInfo Method (Type type, string name) {
 			MethodInfo found;
 			if (methods.TryGetValue ((type, name), out found)) return found;
 			for (Type t = type; found == null && t != typeof (MonoBehaviour); t = t.BaseType)
@@ -210,14 +230,12 @@ namespace UnityEngine {
 			return found;
 		}
 
-		internal static Coroutine StartCoroutine (MonoBehaviour owner, IEnumerator routine) {
-			// The compiler names an iterator's class after its method: <Method>d__N.
-			string name = routine.GetType ().Name;
-			int open = name.IndexOf ('<'), close = name.IndexOf ('>');
+		// Only a routine started by name, or by a message, can be stopped by name.
+		internal static Coroutine StartCoroutine (MonoBehaviour owner, IEnumerator routine, string method) {
 			var c = new Coroutine ();
 			c.owner = owner;
 			c.routine = routine;
-			c.method = open >= 0 && close > open ? name.Substring (open + 1, close - open - 1) : name;
+			c.method = method;
 			routines.Add (c);
 			Step (c);
 			return c;

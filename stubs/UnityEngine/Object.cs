@@ -73,7 +73,7 @@ namespace UnityEngine {
 			map [source] = go;
 			map [source.transform] = go.transform;
 			foreach (Component c in source.components)
-				if (!(c is Transform)) map [c] = go.Attach ((Component)Activator.CreateInstance (c.GetType ()));
+				if (!(c is Transform)) map [c] = go.Attach (Host.Construct (c.GetType ()));
 			foreach (Transform child in source.transform.children.ToArray ())
 				Copy (child.gameObject, go.transform, map);
 			return go;

@@ -41,9 +41,15 @@ namespace UnityEngine {
 		}
 	}
 
+	// As in the engine, the screen can't be read while a component is being built.
 	public static class Screen {
-		public static int width { get { return 1024; } }
-		public static int height { get { return 768; } }
+		public static int width { get { return Size (1024); } }
+		public static int height { get { return Size (768); } }
+
+		static int Size (int pixels) {
+			if (Host.constructing) throw new InvalidOperationException ("Screen is not allowed in a constructor or field initializer; read it in Awake or Start");
+			return pixels;
+		}
 	}
 
 	public static class Cursor {
@@ -89,14 +95,25 @@ namespace UnityEngine {
 		public delegate void WindowFunction (int id);
 
 		static float offsetX, offsetY;
+		static readonly Dictionary<int, (Rect, WindowFunction, string)> pending = new Dictionary<int, (Rect, WindowFunction, string)> ();
 
+		// As in the engine, windows are drawn after the GUI pass, and a window with an id already
+		// used in that pass replaces the earlier one.
 		public static Rect Window (int id, Rect clientRect, WindowFunction func, string text) {
-			if (!Host.windows.Contains (text)) Host.windows.Add (text);
-			offsetX = clientRect.x;
-			offsetY = clientRect.y;
-			func (id);
-			offsetX = offsetY = 0;
+			pending [id] = (clientRect, func, text);
 			return clientRect;
+		}
+
+		internal static void DrawWindows () {
+			foreach (var window in pending) {
+				(Rect rect, WindowFunction func, string text) = window.Value;
+				if (!Host.windows.Contains (text)) Host.windows.Add (text);
+				offsetX = rect.x;
+				offsetY = rect.y;
+				func (window.Key);
+			}
+			offsetX = offsetY = 0;
+			pending.Clear ();
 		}
 
 		// True once for a click inside it, in the frame's plain GUI pass.
