@@ -16,47 +16,39 @@ public class s_LoadLevel_1_2 : MonoBehaviour
 		// is shown, and it is hidden again on exit.
 		if (Application.GetStreamProgressForLevel(1) == 1)
 		{
-			GUITexture gui = myObject.GetComponent(typeof(GUITexture)) as GUITexture;
-			gui.enabled = true;
+			myObject.GetComponent<GUITexture>().enabled = true;
 			// This is set before loading so the next scene's starter reads 21.
 			levelfinder.location_change = 21;
-			string msg = "JII_S2_Ride";
 			
-			Application.LoadLevel(msg);
+			Application.LoadLevel("JII_S2_Ride");
 		}
 		
 		else
 		{
-			GUITexture gui2 = myObject2.GetComponent(typeof(GUITexture)) as GUITexture;
-			gui2.enabled = true;
+			myObject2.GetComponent<GUITexture>().enabled = true;
 		}
 			
 	}
 	
 	void OnTriggerExit(Collider other)
 	{
-			GUITexture gui2 = myObject2.GetComponent(typeof(GUITexture)) as GUITexture;
-			gui2.enabled = false;
+			myObject2.GetComponent<GUITexture>().enabled = false;
 	}
 
 	void Start()
 	{
-		GUITexture gui = myObject.GetComponent(typeof(GUITexture)) as GUITexture;
-		gui.enabled = false;
+		myObject.GetComponent<GUITexture>().enabled = false;
 		
-		GUITexture gui2 = myObject2.GetComponent(typeof(GUITexture)) as GUITexture;
-		gui2.enabled = false;
+		myObject2.GetComponent<GUITexture>().enabled = false;
 		
 		// The counter is bumped only when an object named LevelManager exists.
 		GameObject go = GameObject.Find("LevelManager");
 		
     	if (go != null)
     	{
-    		s_LevelManager lMan = go.GetComponent<s_LevelManager>();
-    		string msg = " ";
-    		this.msg.text = (msg);
+    		msg.text = " ";
 		
-    		lMan.bumpTimes();
+    		go.GetComponent<s_LevelManager>().bumpTimes();
     	}
 	}
 }

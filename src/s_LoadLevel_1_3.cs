@@ -16,47 +16,38 @@ public class s_LoadLevel_1_3 : MonoBehaviour
 		// the trigger.
 		if (Application.GetStreamProgressForLevel(2) == 1)
 		{
-			GUITexture gui = myObject.GetComponent(typeof(GUITexture)) as GUITexture;
-			gui.enabled = true;
+			myObject.GetComponent<GUITexture>().enabled = true;
 			// The next scene's starter reads this value, so it must be set before LoadLevel.
 			levelfinder.location_change = 31;
-			string msg = "JII_S3_Theater";
 			
-			Application.LoadLevel(msg);
+			Application.LoadLevel("JII_S3_Theater");
 		}
 		
 		else
 		{
-			GUITexture gui2 = myObject2.GetComponent(typeof(GUITexture)) as GUITexture;
-			gui2.enabled = true;
+			myObject2.GetComponent<GUITexture>().enabled = true;
 		}
 			
 	}
 	
 	void OnTriggerExit(Collider other)
 	{
-			GUITexture gui2 = myObject2.GetComponent(typeof(GUITexture)) as GUITexture;
-			gui2.enabled = false;
+			myObject2.GetComponent<GUITexture>().enabled = false;
 	}
 
 	void Start()
 	{
-		GUITexture gui = myObject.GetComponent(typeof(GUITexture)) as GUITexture;
-		gui.enabled = false;
+		myObject.GetComponent<GUITexture>().enabled = false;
 		
-		GUITexture gui2 = myObject2.GetComponent(typeof(GUITexture)) as GUITexture;
-		gui2.enabled = false;
+		myObject2.GetComponent<GUITexture>().enabled = false;
 		
 		GameObject go = GameObject.Find("LevelManager");
 		
     	if (go != null)
     	{
-    		s_LevelManager lMan = go.GetComponent<s_LevelManager>();
-    		string msg = " ";
-    		// this.msg is the GUIText field, since the local string msg shadows it.
-    		this.msg.text = (msg);
+    		msg.text = " ";
 		
-    		lMan.bumpTimes();
+    		go.GetComponent<s_LevelManager>().bumpTimes();
     	}
 	}
 }

@@ -15,47 +15,39 @@ public class s_LoadLevel_1_4a : MonoBehaviour
 		// Level 3 must be fully streamed before loading. Otherwise myObject2 shows until exit.
 		if (Application.GetStreamProgressForLevel(3) == 1)
 		{
-			GUITexture gui = myObject.GetComponent(typeof(GUITexture)) as GUITexture;
-			gui.enabled = true;
+			myObject.GetComponent<GUITexture>().enabled = true;
 			// Code 41 makes s_LevelStarter4 use startPosition.
 			levelfinder.location_change = 41;
-			string msg = "JII_S4_Works";
 			
-			Application.LoadLevel(msg);
+			Application.LoadLevel("JII_S4_Works");
 		}
 		
 		else
 		{
-			GUITexture gui2 = myObject2.GetComponent(typeof(GUITexture)) as GUITexture;
-			gui2.enabled = true;
+			myObject2.GetComponent<GUITexture>().enabled = true;
 		}
 			
 	}
 	
 	void OnTriggerExit(Collider other)
 	{
-			GUITexture gui2 = myObject2.GetComponent(typeof(GUITexture)) as GUITexture;
-			gui2.enabled = false;
+			myObject2.GetComponent<GUITexture>().enabled = false;
 	}
 
 	void Start()
 	{
-		GUITexture gui = myObject.GetComponent(typeof(GUITexture)) as GUITexture;
-		gui.enabled = false;
+		myObject.GetComponent<GUITexture>().enabled = false;
 		
-		GUITexture gui2 = myObject2.GetComponent(typeof(GUITexture)) as GUITexture;
-		gui2.enabled = false;
+		myObject2.GetComponent<GUITexture>().enabled = false;
 		
 		GameObject go = GameObject.Find("LevelManager");
 		
     	// Without a LevelManager object, the message text is left as it is and nothing is counted.
     	if (go != null)
     	{
-    		s_LevelManager lMan = go.GetComponent<s_LevelManager>();
-    		string msg = " ";
-    		this.msg.text = (msg);
+    		msg.text = " ";
 		
-    		lMan.bumpTimes();
+    		go.GetComponent<s_LevelManager>().bumpTimes();
     	}
 	}
 }

@@ -6,22 +6,17 @@ public GameObject myObject;
 	void OnTriggerEnter (Collider other) {
        		// timeScale persists across level loads, so it is reset before leaving.
        		Time.timeScale = 1;
-		GUITexture script = myObject.GetComponent(typeof(GUITexture)) as GUITexture;
-		script.enabled = true;
+		myObject.GetComponent<GUITexture>().enabled = true;
 		// Code for this exit; each trigger class writes its own, 11 to 16.
 		levelfinder.location_change = 11;
-		var level = "JII_S1_Outside";
-		Application.LoadLevel(level);
+		Application.LoadLevel("JII_S1_Outside");
 	}	
 	void Start () {
-		GUITexture script = myObject.GetComponent(typeof(GUITexture)) as GUITexture;
-                script.enabled = false;
+		myObject.GetComponent<GUITexture>().enabled = false;
 		GameObject go = GameObject.Find("LevelManager");
                 if (go!=null) {
-                        s_LevelManager spy = go.GetComponent<s_LevelManager>();
-			var titleset = " ";
-			msg.text = titleset;	
-			spy.bumpTimes();
+			msg.text = " ";
+			go.GetComponent<s_LevelManager>().bumpTimes();
 		}
 	}
 }

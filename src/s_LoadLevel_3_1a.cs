@@ -7,22 +7,17 @@ public GameObject myObject;
 	/// Fires for any collider, since other is never checked.
 	/// </summary>
 	void OnTriggerEnter (Collider other) {
-		GUITexture script = myObject.GetComponent(typeof(GUITexture)) as GUITexture;
-		script.enabled = true;
+		myObject.GetComponent<GUITexture>().enabled = true;
 		// Exit code 12; sibling triggers use 11 and 13 to 16.
 		levelfinder.location_change = 12;
-		var level = "JII_S1_Outside";
-		Application.LoadLevel(level);
+		Application.LoadLevel("JII_S1_Outside");
 	}	
 	void Start () {
-		GUITexture script = myObject.GetComponent(typeof(GUITexture)) as GUITexture;
-                script.enabled = false;
+		myObject.GetComponent<GUITexture>().enabled = false;
 		GameObject go = GameObject.Find("LevelManager");
                 if (go!=null) {
-                        s_LevelManager spy = go.GetComponent<s_LevelManager>();
-			var titleset = " ";
-			msg.text = titleset;	
-			spy.bumpTimes();
+			msg.text = " ";
+			go.GetComponent<s_LevelManager>().bumpTimes();
 		}
 	}
 }

@@ -7,22 +7,17 @@ public GameObject myObject;
 	/// Fires for any entering collider; other is not checked.
 	/// </summary>
 	void OnTriggerEnter (Collider other) {
-		GUITexture script = myObject.GetComponent(typeof(GUITexture)) as GUITexture;
-		script.enabled = true;
+		myObject.GetComponent<GUITexture>().enabled = true;
 		// Exit code 16, the highest of the trigger codes.
 		levelfinder.location_change = 16;
-		var level = "JII_S1_Outside";
-		Application.LoadLevel(level);
+		Application.LoadLevel("JII_S1_Outside");
 	}	
 	void Start () {
-		GUITexture script = myObject.GetComponent(typeof(GUITexture)) as GUITexture;
-                script.enabled = false;
+		myObject.GetComponent<GUITexture>().enabled = false;
 		GameObject go = GameObject.Find("LevelManager");
                 if (go!=null) {
-                        s_LevelManager spy = go.GetComponent<s_LevelManager>();
-			var titleset = " ";
-			msg.text = titleset;	
-			spy.bumpTimes();
+			msg.text = " ";
+			go.GetComponent<s_LevelManager>().bumpTimes();
 		}
 	}
 }

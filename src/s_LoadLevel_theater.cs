@@ -7,12 +7,10 @@ public GameObject myFrame;
 	void OnGUI(){
 		// Checked every OnGUI call so the frame tracks the shared h toggle.
 		if (zzz_stayalive.ftoggle) {
-			GUITexture script3 = myFrame.GetComponent(typeof(GUITexture)) as GUITexture;
-                                script3.enabled = true;
+			myFrame.GetComponent<GUITexture>().enabled = true;
                 }
                 else {
-			GUITexture script3 = myFrame.GetComponent(typeof(GUITexture)) as GUITexture;
-			script3.enabled = false;	
+			myFrame.GetComponent<GUITexture>().enabled = false;
 		}
 	}
 }

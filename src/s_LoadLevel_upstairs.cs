@@ -18,31 +18,24 @@ public bool mtoggle = false;
 		if (Event.current.Equals(Event.KeyboardEvent("m"))) { // map
                        		 mtoggle = !mtoggle;
                        		 if (mtoggle) {
-                               		 GUITexture script2 = mapcard.GetComponent(typeof(GUITexture)) as GUITexture;
-                               		 script2.enabled = true;
+                               		 mapcard.GetComponent<GUITexture>().enabled = true;
                        		 }
                        		 else {
-                               		 GUITexture script2 = mapcard.GetComponent(typeof(GUITexture)) as GUITexture;
-                               		 script2.enabled = false;
+                               		 mapcard.GetComponent<GUITexture>().enabled = false;
                        		 }
         	}
 		// ftoggle is shared by every scene, so the frame state set by h carries over.
 		if (zzz_stayalive.ftoggle) {
-			GUITexture script3 = myFrame.GetComponent(typeof(GUITexture)) as GUITexture;
-                                script3.enabled = true;
+			myFrame.GetComponent<GUITexture>().enabled = true;
                 	}
                 else {
-			GUITexture script3 = myFrame.GetComponent(typeof(GUITexture)) as GUITexture;
-			script3.enabled = false;	
+			myFrame.GetComponent<GUITexture>().enabled = false;
 		}
 	}
 
 	void Start () {
-		GUITexture script = myObject.GetComponent(typeof(GUITexture)) as GUITexture;
-                script.enabled = false;
-		GUITexture script2 = myObject2.GetComponent(typeof(GUITexture)) as GUITexture;
-                script2.enabled = false;
-		GUITexture script3 = mapcard.GetComponent(typeof(GUITexture)) as GUITexture;
-                script3.enabled = false;
+		myObject.GetComponent<GUITexture>().enabled = false;
+		myObject2.GetComponent<GUITexture>().enabled = false;
+		mapcard.GetComponent<GUITexture>().enabled = false;
 	}
 }

@@ -15,23 +15,19 @@ public GameObject flashlight;
 	void OnGUI(){
 		// Set on every OnGUI call, so exit code 11 is already stored when e is pressed.
 		levelfinder.location_change = 11;
-		var level = "JII_S1_Outside";
         	if (Event.current.Equals(Event.KeyboardEvent("e"))) { //exit walk
 			Time.timeScale = 1f;
-                	Application.LoadLevel(level);
-			GUITexture script2 = mapcard.GetComponent(typeof(GUITexture)) as GUITexture;
-                               		 script2.enabled = false;
+                	Application.LoadLevel("JII_S1_Outside");
+			mapcard.GetComponent<GUITexture>().enabled = false;
         	}
         	// Start hides the map, so mtoggle must start false for the first press to show it.
         	if (Event.current.Equals(Event.KeyboardEvent("m"))) { // map
                        		 mtoggle = !mtoggle;
                        		 if (mtoggle) {
-                               		 GUITexture script2 = mapcard.GetComponent(typeof(GUITexture)) as GUITexture;
-                               		 script2.enabled = true;
+                               		 mapcard.GetComponent<GUITexture>().enabled = true;
                        		 }
                        		 else {
-                               		 GUITexture script2 = mapcard.GetComponent(typeof(GUITexture)) as GUITexture;
-                               		 script2.enabled = false;
+                               		 mapcard.GetComponent<GUITexture>().enabled = false;
                        		 }
         	}
         	// The ride is switched on before the walker is switched off; w in s_LoadLevel_rider
@@ -40,12 +36,9 @@ public GameObject flashlight;
 			rider.SetActive(true);
 			walker.SetActive(false);
                         music.GetComponent<AudioSource>().Play();
-			GUITexture script2 = mapcard.GetComponent(typeof(GUITexture)) as GUITexture;
-                               		 script2.enabled = false;
-                        GUITexture script3 = myFrame.GetComponent(typeof(GUITexture)) as GUITexture;
-               		script3.enabled = false;
-		 	GUITexture script4 = myFrame2.GetComponent(typeof(GUITexture)) as GUITexture;
-			script4.enabled = true;
+			mapcard.GetComponent<GUITexture>().enabled = false;
+                        myFrame.GetComponent<GUITexture>().enabled = false;
+		 	myFrame2.GetComponent<GUITexture>().enabled = true;
         	}
 		if (Event.current.Equals(Event.KeyboardEvent("l"))) {
 		// flight is not applied in Start, so the flashlight's starting state must match false.
@@ -59,24 +52,19 @@ public GameObject flashlight;
 		}
 		// Runs after the keys are handled, so it sets the final state of both frames each call.
 		if (zzz_stayalive.ftoggle) {
-			GUITexture script3 = myFrame.GetComponent(typeof(GUITexture)) as GUITexture;
-                                script3.enabled = true;
-				GUITexture script4 = myFrame2.GetComponent(typeof(GUITexture)) as GUITexture;
-                                script4.enabled = false;
+			myFrame.GetComponent<GUITexture>().enabled = true;
+				myFrame2.GetComponent<GUITexture>().enabled = false;
 
                 }
                 else {
 
-			GUITexture script3 = myFrame.GetComponent(typeof(GUITexture)) as GUITexture;
-                        script3.enabled = false;
-			GUITexture script4 = myFrame2.GetComponent(typeof(GUITexture)) as GUITexture;
-                                script4.enabled = false;
+			myFrame.GetComponent<GUITexture>().enabled = false;
+			myFrame2.GetComponent<GUITexture>().enabled = false;
 
 		}
 	}
 
 	void Start () {
-		GUITexture script2 = mapcard.GetComponent(typeof(GUITexture)) as GUITexture;
-                script2.enabled = false;
+		mapcard.GetComponent<GUITexture>().enabled = false;
 	}
 }
