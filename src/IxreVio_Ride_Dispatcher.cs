@@ -109,11 +109,8 @@ public class IxreVio_Ride_Dispatcher : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void  Update (){
 
-		bool LimitCountdowntrue = true;
-
-
 		// The timer runs only while dispatches remain; at zero nothing more is sent.
-		if ((LimitedDispatches == LimitCountdowntrue)) {
+		if (LimitedDispatches) {
 
 			//check for limited dispatches and countdown
 

@@ -25,7 +25,7 @@ public class MusicManager : MonoBehaviour
 	
 
 	public virtual AudioSource AddAudio (AudioClip clip, bool loop, bool playAwake, float vol) {
-		AudioSource newAudio = (AudioSource) gameObject.AddComponent(typeof(AudioSource));
+		AudioSource newAudio = gameObject.AddComponent<AudioSource>();
 		newAudio.clip = clip;
 		newAudio.loop = loop;
 		newAudio.playOnAwake = playAwake;

@@ -78,7 +78,7 @@ public class importTrack : MonoBehaviour
 
                      		Transform clone;
 							// The file's second value goes to Unity's Z and its third to Y.
-							clone = Instantiate(trackPoint,new Vector3(trackPointPosX, trackPointPosZ, trackPointPosY), Quaternion.identity) as Transform;
+							clone = Instantiate(trackPoint,new Vector3(trackPointPosX, trackPointPosZ, trackPointPosY), Quaternion.identity);
 							clone.transform.parent = trackFolder.transform;	
                      	}
 

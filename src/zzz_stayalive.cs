@@ -79,9 +79,7 @@ public class zzz_stayalive : MonoBehaviour
     
     void DialogWindow(int windowID)
     {
-        float y = 20;
-
-        if (GUI.Button(new Rect(5, y, windowRect.width - 10, 20), "OK"))
+        if (GUI.Button(new Rect(5, 20, windowRect.width - 10, 20), "OK"))
         {
             show_once1 = false;
             show1 = false;
@@ -90,9 +88,7 @@ public class zzz_stayalive : MonoBehaviour
 
     void DialogWindow2(int windowID)
     {
-        float y = 20;
-
-        if (GUI.Button(new Rect(5, y, windowRect.width - 10, 20), "OK"))
+        if (GUI.Button(new Rect(5, 20, windowRect.width - 10, 20), "OK"))
         {
             show_once2 = false;
             show2 = false;
@@ -101,9 +97,7 @@ public class zzz_stayalive : MonoBehaviour
 
     void DialogWindow3(int windowID)
     {
-        float y = 20;
-
-        if (GUI.Button(new Rect(5, y, windowRect.width - 10, 20), "OK"))
+        if (GUI.Button(new Rect(5, 20, windowRect.width - 10, 20), "OK"))
         {
             show_once3 = false;
             show3 = false;

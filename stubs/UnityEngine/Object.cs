@@ -32,8 +32,8 @@ namespace UnityEngine {
 			return (T)Clone (original, null);
 		}
 
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
-			return Clone (original, t => { t.position = position; t.rotation = rotation; });
+		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object {
+			return (T)Clone (original, t => { t.position = position; t.rotation = rotation; });
 		}
 
 		// Removed at the end of the frame.
