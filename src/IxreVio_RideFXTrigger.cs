@@ -62,10 +62,10 @@ public class IxreVio_RideFXTrigger : MonoBehaviour
 			percentPerMeter = 100.0f / pathDistance; 
 			uv = (percentPerMeter * (nodePosition + nodeOffset))/100;
 			
-			Vector3 newPath =  motionPath.PointOnPath(uv);
-			Vector3 newRot = motionPath.NormalOnNormalizedPath(uv);
-			transform.position = newPath;
-			transform.forward = newRot;
+			Vector3 pos =  motionPath.PointOnPath(uv);
+			Vector3 norm = motionPath.NormalOnNormalizedPath(uv);
+			transform.position = pos;
+			transform.forward = norm;
 			oldNodePosition = nodePosition;		
 		}
 		
@@ -74,10 +74,10 @@ public class IxreVio_RideFXTrigger : MonoBehaviour
 			percentPerMeter = 100.0f / pathDistance; 
 			uv = (percentPerMeter * (nodePosition + nodeOffset))/100;
 			
-			Vector3 newPath =  motionPath.PointOnPath(uv);
-			Vector3 newRot = motionPath.NormalOnNormalizedPath(uv);
-			transform.position = newPath;
-			transform.forward = newRot;
+			Vector3 pos =  motionPath.PointOnPath(uv);
+			Vector3 norm = motionPath.NormalOnNormalizedPath(uv);
+			transform.position = pos;
+			transform.forward = norm;
 			oldNodeOffset = nodeOffset;		
 		}
 	}

@@ -63,8 +63,8 @@ public class IxreVio_RideSpeedTrigger : MonoBehaviour
 				percentPerMeter = 100.0f / pathDistance; 
 				uv = (percentPerMeter * (nodePosition + nodeOffset))/100;
 				
-				Vector3 newPath =  motionPath.PointOnPath(uv);
-				transform.position = newPath;
+				Vector3 pos =  motionPath.PointOnPath(uv);
+				transform.position = pos;
 				oldNodePosition = nodePosition;		
 			}
 			
@@ -73,8 +73,8 @@ public class IxreVio_RideSpeedTrigger : MonoBehaviour
 				percentPerMeter = 100.0f / pathDistance; 
 				uv = (percentPerMeter * (nodePosition + nodeOffset))/100;
 				
-				Vector3 newPath =  motionPath.PointOnPath(uv);
-				transform.position = newPath;
+				Vector3 pos =  motionPath.PointOnPath(uv);
+				transform.position = pos;
 				oldNodeOffset = nodeOffset;		
 			}
 		}
