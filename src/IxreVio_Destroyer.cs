@@ -11,11 +11,6 @@ public class IxreVio_Destroyer : MonoBehaviour
 {
 
 
-	public IxreVio_Destroyer()
-	{
-
-	}
-
 	private void OnTriggerEnter(Collider other)
 	{
 		// Removes the parent of whatever enters, or the object itself when it has none.

@@ -12,11 +12,6 @@ public class IxreVio_FX_Activator : MonoBehaviour
 {
 	public GameObject FxObject;
 	
-	public IxreVio_FX_Activator()
-	{
-		
-	}
-	
 	/// <summary>
 	/// Checks collision for activating special effects
 	/// </summary>

@@ -13,11 +13,6 @@ public class IxreVio_Keep_On_Scene_Change : MonoBehaviour
 	/// </summary>
 	static bool spawned = false;
 
-	public IxreVio_Keep_On_Scene_Change()
-	{
-		
-	}
-
 
 	/// <summary>
 	/// Checks for only one instance of Persistent around to prevent multiple ones.
