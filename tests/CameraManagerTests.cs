@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 17: camera keys and the z freeze.
+// Camera keys and the z freeze.
 public class CameraManagerTests : Scene {
 
 	[Fact]

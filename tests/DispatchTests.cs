@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Jobs 13 and 14: dispatchers send clones out; destroyers and the pool return take them in.
+// Dispatchers send clones out; destroyers and the pool return take them in.
 public class DispatchTests : Scene {
 
 	// Records each clone as it wakes.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 11 and 12: ride effects and bumpers.
+// Ride effects and bumpers.
 public class EffectTests : Scene {
 
 	[Fact]

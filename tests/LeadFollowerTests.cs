@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 9 and 10: lead cars hand their speed to followers, and arms turn at rotate triggers.
+// Lead cars hand their speed to followers, and arms turn at rotate triggers.
 public class LeadFollowerTests : Scene {
 
 	// The editor places the triggers on the path before play starts.

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 3: the bootstrap and level manager, the load triggers, and arrival placement.
+// The bootstrap and level manager, the load triggers, and arrival placement.
 public class LevelTests : Scene {
 
 	static readonly Type[] triggers = {

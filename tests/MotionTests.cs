@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Jobs 19 and 20: lights, motion effects, the visitor's view and settings.
+// Lights, motion effects, the visitor's view and settings.
 public class MotionTests : Scene {
 
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 4: zone music.
+// Zone music.
 public class MusicTests : Scene {
 
 	// Built inactive and woken once its clips are set, as a scene loads it.

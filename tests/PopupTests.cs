@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Job 5: the map card, the frame and the "ready" windows.
+// The map card, the frame and the "ready" windows.
 public class PopupTests : Scene {
 
 	static GUITexture Overlay (string name) {

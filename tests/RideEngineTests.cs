@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 7 and 8: cars on a path, driven by keys or starting by themselves, changed by ride triggers.
+// Cars on a path, driven by keys or starting by themselves, changed by ride triggers.
 public class RideEngineTests : Scene {
 
 	static RideTrigger Trigger (RidePath path, float meter) {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 18: sounds that play while something is inside.
+// Sounds that play while something is inside.
 public class SoundTests : Scene {
 
 	static AudioSource Sound<T> (float x) where T : MonoBehaviour {

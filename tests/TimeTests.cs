@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 16: the time controls.
+// The time controls.
 public class TimeTests : Scene {
 
 	[Fact]

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Job 15: importing a track file in the editor.
+// Importing a track file in the editor.
 public class TrackImportTests : Scene {
 
 	static importTrack Importer (string file) {

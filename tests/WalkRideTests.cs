@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 6: walking and riding in the ride scene.
+// Walking and riding in the ride scene.
 public class WalkRideTests : Scene {
 
 	[Fact]
